@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a CharController reference; clicks do nothing.
+/// </summary>
+public class ComboHandlingGNUI : MonoBehaviour {
+
+	private CharController charController;
+
+	void Start(){
+		charController = FindObjectOfType<CharController>();
+	}
+
+	void OnClick () {
+	}
+}
