@@ -154,11 +154,11 @@ public class DFLTurnData
 
 		try
 		{
-			// The stream is not closed when serialization throws, leaving the file open.
-			FileStream file = new FileStream(filePath, FileMode.Create);
-			XmlSerializer serializer = new XmlSerializer(typeof(Data));
-			serializer.Serialize(file, data);
-			file.Close();
+			using(FileStream file = new FileStream(filePath, FileMode.Create))
+			{
+				XmlSerializer serializer = new XmlSerializer(typeof(Data));
+				serializer.Serialize(file, data);
+			}
 		}
 		catch (Exception e)
 		{
@@ -177,10 +177,11 @@ public class DFLTurnData
 
 		try
 		{
-			FileStream file = new FileStream(filePath, FileMode.Open);
-			// Data read from file is not checked for validity here.
-			data = ReadData(file);
-			file.Close();
+			using(FileStream file = new FileStream(filePath, FileMode.Open))
+			{
+				// Data read from file is not checked for validity here.
+				data = ReadData(file);
+			}
 		}
 		catch (Exception e)
 		{

@@ -125,9 +125,7 @@ public class ScenarioController : MonoBehaviour
 					
 					for(int i = 0; i < fish.Length; i++)
 					{
-						// The int overload of Random.Range excludes the max, so the last fish in
-						// the list is never chosen; with one fish the index is always 0.
-						int randIndex = Random.Range (0, fishes.Count - 1);
+						int randIndex = Random.Range (0, fishes.Count);
 						
 						foreach(GameObject f in fishes)
 						{

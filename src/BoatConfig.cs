@@ -1,0 +1,7 @@
+public class BoatConfig
+{
+	public enum BoatID
+	{
+		_UNKOWN = -1
+	}
+}

@@ -1,0 +1,7 @@
+public class CharacterConfig
+{
+	public enum CharacterID
+	{
+		_UNKOWN = -1
+	}
+}

@@ -1,0 +1,28 @@
+public class PresetConfigurations
+{
+	public enum PresetID
+	{
+		_UNKOWN = -1,
+		PRESET_00,
+		PRESET_01,
+		PRESET_02,
+		PRESET_03,
+		PRESET_04,
+		PRESET_05,
+		PRESET_06,
+		PRESET_07,
+		PRESET_08,
+		PRESET_09,
+		PRESET_10,
+		PRESET_11,
+		PRESET_12,
+		PRESET_13,
+		PRESET_14,
+		PRESET_15,
+		PRESET_16,
+		PRESET_17,
+		PRESET_18,
+		PRESET_19,
+		PRESET_20,
+	}
+}
