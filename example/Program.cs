@@ -19,7 +19,7 @@ public static class Program
 
 	static void PrintPopup(string step)
 	{
-		Console.WriteLine("-- " + step);
+		Console.WriteLine("-- " + step + ": " + Singleton<PopupManager>.SharedInstance().GetOpenPopups().Count + " popup(s) open");
 		foreach (PopupBase popup in Singleton<PopupManager>.SharedInstance().GetOpenPopups())
 			Console.WriteLine("open popup: " + popup.gameObject.name + ", alpha " + popup.GetComponent<UIWidget>().alpha);
 		GameObject bestOffer = GameObject.FindObjectOfType<BestOfferPopup>()?.gameObject;
@@ -62,7 +62,7 @@ public static class Program
 		Console.WriteLine("language " + localization.languageCode + ", font " + localization.fontName + " (" + localization.ttf.name + ")");
 		PrintPopup("popup opened");
 		Host.PressKey(KeyCode.RightArrow);
-		Frames(1);
+		Frames(2);
 		PrintPopup("right arrow");
 		GameObject.FindObjectOfType<BestOfferPopup>().transform.Find("ButtonPurchase/NGUIPanelRightBottom/NGUIRightBottom/ButtonConfirmSelection_ControllerOnly").gameObject.SendMessage("OnClick");
 		Frames(2);

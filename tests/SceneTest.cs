@@ -26,9 +26,19 @@ public abstract class SceneTest : IDisposable
 		CultureInfo.CurrentUICulture = culture;
 	}
 
+	private static FieldInfo Field(object target, string field)
+	{
+		return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+	}
+
 	protected static void Set(object target, string field, object value)
 	{
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+		Field(target, field).SetValue(target, value);
+	}
+
+	protected static object Get(object target, string field)
+	{
+		return Field(target, field).GetValue(target);
 	}
 
 	protected static void Frames(int count, float seconds = 0.1f)

@@ -62,6 +62,6 @@ public class ShaderTestTests : SceneTest
 		CharController player = new GameObject("Player").AddComponent<CharController>();
 		ComboHandlingGNUI combo = new GameObject("Combo").AddComponent<ComboHandlingGNUI>();
 		Host.Frame(0.1f);
-		Assert.Same(player, typeof(ComboHandlingGNUI).GetField("charController", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(combo));
+		Assert.Same(player, Get(combo, "charController"));
 	}
 }
