@@ -34,6 +34,19 @@ public class BestOfferPopupTests : SceneTest
 		Host.Frame(0.1f);
 	}
 
+	private BestOfferPopup OpenPaidAndPaused()
+	{
+		hgutil.BillingManager.AnswerPaid = true;
+		BestOfferPopup popup = Open();
+		Time.timeScale = 0f;
+		return popup;
+	}
+
+	private static void Buy(BestOfferPopup popup)
+	{
+		Offer(popup, 1).gameObject.SendMessage("OnClick");
+	}
+
 	private static float MessageAlpha(BestOfferPopup popup)
 	{
 		return popup.transform.Find("PurchaseLabel").GetComponent<UILabel>().alpha;
@@ -142,7 +155,7 @@ public class BestOfferPopupTests : SceneTest
 	public void UnpaidPurchaseShowsNoMessage()
 	{
 		BestOfferPopup popup = Open();
-		Offer(popup, 1).gameObject.SendMessage("OnClick");
+		Buy(popup);
 		Frames(5);
 		Assert.Equal(0f, MessageAlpha(popup));
 	}
@@ -150,10 +163,8 @@ public class BestOfferPopupTests : SceneTest
 	[Fact]
 	public void PaidPurchaseShowsTheMessageOnRealTimeWhilePaused()
 	{
-		hgutil.BillingManager.AnswerPaid = true;
-		BestOfferPopup popup = Open();
-		Time.timeScale = 0f;
-		Offer(popup, 1).gameObject.SendMessage("OnClick");
+		BestOfferPopup popup = OpenPaidAndPaused();
+		Buy(popup);
 		Frames(1, 0.25f);
 		Assert.Equal(1f, MessageAlpha(popup));
 		Frames(3, 0.25f);
@@ -165,17 +176,15 @@ public class BestOfferPopupTests : SceneTest
 	[Fact]
 	public void ShowingMessageIsNotRestartedByAnotherPurchase()
 	{
-		hgutil.BillingManager.AnswerPaid = true;
-		BestOfferPopup popup = Open();
-		Time.timeScale = 0f;
-		Offer(popup, 1).gameObject.SendMessage("OnClick");
+		BestOfferPopup popup = OpenPaidAndPaused();
+		Buy(popup);
 		Frames(2, 0.25f);
-		Offer(popup, 1).gameObject.SendMessage("OnClick");
+		Buy(popup);
 		Frames(4, 0.25f);
 		Assert.Equal(0f, MessageAlpha(popup));
 
 		// A second fade started while the first showed would cut this one short.
-		Offer(popup, 1).gameObject.SendMessage("OnClick");
+		Buy(popup);
 		Frames(3, 0.25f);
 		Assert.Equal(1f, MessageAlpha(popup));
 	}
