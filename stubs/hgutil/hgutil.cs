@@ -34,7 +34,7 @@ namespace hgutil
 			TextAsset asset = Resources.Load<TextAsset>(path);
 			foreach (string line in asset != null ? asset.text.Split('\n') : new string[0])
 			{
-				if (line.StartsWith(key + "="))
+				if (line.StartsWith(key + "=", StringComparison.Ordinal))
 					return line.Substring(key.Length + 1).TrimEnd('\r');
 			}
 			return null;

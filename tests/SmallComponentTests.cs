@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class ShaderTestTests : SceneTest
+public class SmallComponentTests : SceneTest
 {
 	private readonly Material material = new Material();
 
