@@ -126,6 +126,7 @@ public class ScenarioController : MonoBehaviour
 					for(int i = 0; i < fish.Length; i++)
 					{
 						int randIndex = Random.Range (0, fishes.Count);
+					fish[i] = null;
 						
 						foreach(GameObject f in fishes)
 						{
@@ -166,6 +167,7 @@ public class ScenarioController : MonoBehaviour
 				}
 				
 				playScenario = true;
+				previousPlayScenario = true;
 				scenarioMoment = 0;
 
 				
@@ -198,7 +200,7 @@ public class ScenarioController : MonoBehaviour
 		}
 		
 		if(particleEffect != null)
-			particleEffect.particleSystem.Play();
+			particleEffect.particleSystem.Stop();
 		
 		// Resetting these makes the next start look for nearby fish instead of reusing the
 		// assigned ones.

@@ -13,7 +13,7 @@ public class ShaderTest : MonoBehaviour
 
 	private float cg;
 	private float cc;
-	private float cb;
+	private float cb = 1f;
 	[SerializeField] private float g = 0.161f;
 	[SerializeField] private float c = 1.232f;
 	[SerializeField] private float b = 0.750f;

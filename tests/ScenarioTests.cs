@@ -69,6 +69,7 @@ public class ScenarioTests : SceneTest
 		Frames(5);
 		Assert.False(scenario.playScenario);
 		Assert.False(animator.enabled);
+		Assert.False(played.isPlaying);
 		Assert.True(scenario == null);
 	}
 
@@ -118,7 +119,11 @@ public class ScenarioTests : SceneTest
 		GameObject template = Fish(100f);
 		ScenarioController scenario = Scenario(2, "instantiateObjects", "playOnAwake");
 		Set(scenario, "assignedFish", new[] { template, template });
-		Host.Frame(0.1f);
+		GameObject particles = new GameObject("Particles");
+		particles.AddComponent<ParticleSystem>();
+		Set(scenario, "particleEffect", particles);
+		string log = Log(() => Frames(2));
+		Assert.Equal(2, log.Split("Create particles").Length);
 		Assert.True(scenario.playScenario);
 		for (int i = 0; i < 2; i++)
 		{

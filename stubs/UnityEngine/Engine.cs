@@ -162,6 +162,7 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 
 		public void Play() => isPlaying = true;
+		public void Stop() => isPlaying = false;
 	}
 }
 
