@@ -126,7 +126,7 @@ public class ScenarioController : MonoBehaviour
 					for(int i = 0; i < fish.Length; i++)
 					{
 						int randIndex = Random.Range (0, fishes.Count);
-					fish[i] = null;
+						fish[i] = null;
 						
 						foreach(GameObject f in fishes)
 						{
