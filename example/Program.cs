@@ -53,7 +53,7 @@ public static class Program
 		Console.WriteLine("inactive: _Grayscale " + material.GetFloat("_Grayscale") + ", _Contrast " + material.GetFloat("_Contrast") + ", _Bright " + material.GetFloat("_Bright"));
 
 		new GameObject("Player").AddComponent<CharController>();
-		new GameObject("ComboButton").AddComponent<ComboHandlingGNUI>().gameObject.SendMessage("OnClick");
+		new GameObject("ComboButton").AddComponent<ComboHandlingNGUI>().gameObject.SendMessage("OnClick");
 
 		Console.WriteLine("== Menu");
 		new GameObject("MainMenu").AddComponent<MainMenuStart>();

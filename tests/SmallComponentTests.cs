@@ -60,7 +60,7 @@ public class SmallComponentTests : SceneTest
 	public void ComboHandlingFindsTheCharControllerAtStart()
 	{
 		CharController player = new GameObject("Player").AddComponent<CharController>();
-		ComboHandlingGNUI combo = new GameObject("Combo").AddComponent<ComboHandlingGNUI>();
+		ComboHandlingNGUI combo = new GameObject("Combo").AddComponent<ComboHandlingNGUI>();
 		Host.Frame(0.1f);
 		Assert.Same(player, Get(combo, "charController"));
 	}

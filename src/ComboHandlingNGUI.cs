@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds a CharController reference; clicks do nothing.
 /// </summary>
-public class ComboHandlingGNUI : MonoBehaviour {
+public class ComboHandlingNGUI : MonoBehaviour {
 
 	private CharController charController;
 
