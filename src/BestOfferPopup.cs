@@ -189,13 +189,13 @@ public class BestOfferPopup : PopupBase
 		// only once.
 		if (success && isPurchaseMessageActive == false)
 		{
-			StartCoroutine(FadePuchaseMessage());
+			StartCoroutine(FadePurchaseMessage());
 		}
 
 		purchaseSuccess = success;
 	}
 	
-	IEnumerator FadePuchaseMessage()
+	IEnumerator FadePurchaseMessage()
 	{
 		isPurchaseMessageActive = true;
 		

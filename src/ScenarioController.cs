@@ -59,7 +59,7 @@ public class ScenarioController : MonoBehaviour
 		// Each scenario moment lasts 2 seconds; PlayScenario resets the timer to this value.
 		timer = 2f;		
 		InitScenario();
-		InstatiateAssignedFish();	
+		InstantiateAssignedFish();	
 	}
 	
 	// Update is called once per frame
@@ -273,7 +273,7 @@ public class ScenarioController : MonoBehaviour
 		if(!instantiateObjects)
 		{
 			// With instantiateObjects the array is sized from assignedFish in
-			// InstatiateAssignedFish instead.
+			// InstantiateAssignedFish instead.
 			fish = new GameObject[scenarioObjects.Length];
 		}
 	}
@@ -316,7 +316,7 @@ public class ScenarioController : MonoBehaviour
 		}
 	}
 	
-	void InstatiateAssignedFish()
+	void InstantiateAssignedFish()
 	{		
 		if(instantiateObjects && assignedFish == null)
 		{
