@@ -129,15 +129,13 @@ public class DFLTurnData
 			valid = false;
 		}
 
-		int priceCount = pd.score;
-		if(priceCount < 0)
+		if(pd.score < 0)
 		{
-			UnityEngine.Debug.LogError("DFLTurnData::CheckPlayerDataValid() : score = " + priceCount);
+			UnityEngine.Debug.LogError("DFLTurnData::CheckPlayerDataValid() : score = " + pd.score);
 			valid = false;
 		}
 
-		priceCount = pd.challengesWon;
-		if(priceCount < 0)
+		if(pd.challengesWon < 0)
 		{
 			UnityEngine.Debug.LogError("DFLTurnData::CheckPlayerDataValid() : wonChallenges = " + pd.challengesWon);
 			valid = false;
