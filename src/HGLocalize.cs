@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,7 +9,7 @@ public class HGLocalize : MonoBehaviour
 {
 	private void Awake()
 	{
-		this.label = base.GetComponent<UILabel>();
+		this.label = GetComponent<UILabel>();
 		if (this.label != null)
 		{
 			// An empty key leaves text set elsewhere untouched, so code-assigned text survives.
@@ -46,7 +45,7 @@ public class HGLocalize : MonoBehaviour
 		else
 		{
 			// The Unity Text path sets text, font and style but never touches outline size.
-			this.labelUnity = base.GetComponent<Text>();
+			this.labelUnity = GetComponent<Text>();
 			if (this.labelUnity != null)
 			{
 				if (this.localizationKey != string.Empty)
@@ -71,7 +70,7 @@ public class HGLocalize : MonoBehaviour
 			}
 			else
 			{
-				Debug.LogError("HGLocalize::Awake() : No UILabel or UnityTextLabel found in " + base.gameObject.name);
+				Debug.LogError("HGLocalize::Awake() : No UILabel or UnityTextLabel found in " + gameObject.name);
 			}
 		}
 	}
