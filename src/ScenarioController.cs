@@ -251,7 +251,8 @@ public class ScenarioController : MonoBehaviour
 			}
 		}
 		
-		// Runs even while stopped, so reaching scenarioLength calls StopScenario again each frame.
+		// Checked after the playing block, so it runs even when the loop above has just stopped
+		// the scenario.
 		if(scenarioMoment == scenarioLength)
 		{
 			StopScenario();
